@@ -52,7 +52,7 @@ namespace MeldaRix
             // The date and its trailing space take 11 characters. The rest is the file name
             // without the prefix.
             filename = checkedListBox1.Items[e.Index].ToString().Substring(11);
-            Boolean Remove = (checkedListBox1.GetItemCheckState(e.Index) == CheckState.Checked ? false : true);
+            Boolean Remove = (e.NewValue == CheckState.Checked ? false : true);
             Office.AddBijlage(CommonTools.MDBLocatie() + "Special\\" + patid + "-" + filename, Remove);
         }
     }

@@ -85,8 +85,8 @@ namespace MeldaRix
 
                 if(arguments[iargs].IndexOf('=') > -1) {
 
-                    string key = arguments[iargs].GetCSVValue(1,'=').ToUpper();
-                        string value = arguments[iargs].GetCSVValue(2, '=');
+                    string key = CommonTools.GetCSVValue(arguments[iargs], 1, '=').ToUpper();
+                        string value = CommonTools.GetCSVValue(arguments[iargs], 2, '=');
                         dparameters.Add(key,value);
                     
                 }

@@ -1,0 +1,55 @@
+namespace MeldaRix.Properties
+{
+    /// <summary>
+    /// A strongly-typed resource class for looking up the button images in Resources.resx.
+    /// </summary>
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    internal class Resources
+    {
+        private static global::System.Resources.ResourceManager resourceMan;
+
+        private static global::System.Globalization.CultureInfo resourceCulture;
+
+        internal static global::System.Resources.ResourceManager ResourceManager
+        {
+            get
+            {
+                if (object.ReferenceEquals(resourceMan, null))
+                    resourceMan = new global::System.Resources.ResourceManager("MeldaRix.Properties.Resources", typeof(Resources).Assembly);
+                return resourceMan;
+            }
+        }
+
+        internal static global::System.Globalization.CultureInfo Culture
+        {
+            get { return resourceCulture; }
+            set { resourceCulture = value; }
+        }
+
+        internal static System.Drawing.Bitmap _16add_icon
+        {
+            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("_16add_icon", resourceCulture))); }
+        }
+
+        internal static System.Drawing.Bitmap edit_icon
+        {
+            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("edit_icon", resourceCulture))); }
+        }
+
+        internal static System.Drawing.Bitmap Editing_Rename_icon
+        {
+            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("Editing_Rename_icon", resourceCulture))); }
+        }
+
+        internal static System.Drawing.Bitmap copy_icon
+        {
+            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("copy_icon", resourceCulture))); }
+        }
+
+        internal static System.Drawing.Bitmap Very_Basic_Close_icon
+        {
+            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("Very_Basic_Close_icon", resourceCulture))); }
+        }
+    }
+}
