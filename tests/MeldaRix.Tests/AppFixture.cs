@@ -33,6 +33,10 @@ namespace MeldaRix.Tests
             string schema = File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(AppFixture).Assembly.Location), "practice.sql"));
             foreach (string statement in schema.Split(';').Select(s => string.Join("\n", s.Split('\n').Where(l => !l.StartsWith("--")))).Where(s => s.Trim() != ""))
                 Sql(statement);
+            Sql("INSERT INTO Patient VALUES (42, '111222333', 'Eva', 'E.', 'van', 'Dam', 'v', 'Laan', '3a', '5678 CD', 'Zwolle', '1985-03-07 00:00:00', 'eva@example.org', '038-111', '06-222')");
+            Sql("INSERT INTO Tandarts VALUES ('7', '01010101', '02020202', 'Praktijk Zuid', 'Drs.', 'P. de Boer', 'Markt 9', '9999 ZZ', 'Assen', '0592-1', 'NL01', 'NL02')");
+            Sql("INSERT INTO MedeW VALUES (3, '03030303', 'K. Smit')");
+            Sql("INSERT INTO MedeW VALUES (4, ' ', 'L. Mol')");
         }
 
         /// <summary>Runs one statement on the test database, with its values as parameters.</summary>
@@ -168,6 +172,17 @@ namespace MeldaRix.Tests
                 Thread.Sleep(20);
             }
             return condition();
+        }
+
+        /// <summary>Runs the action and returns what it wrote to standard output.</summary>
+        public static string Output(Action action)
+        {
+            TextWriter before = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            try { action(); }
+            finally { Console.SetOut(before); }
+            return output.ToString();
         }
 
         /// <summary>A template file in the folder of the kind being listed.</summary>
