@@ -20,6 +20,25 @@ namespace MeldaRix.Tests
         }
 
         [Fact]
+        public void AMissingDataFolderGivesItsMessage()
+        {
+            const string StartUp = @"HKEY_CURRENT_USER\SOFTWARE\VB and VBA Program Settings\ZENVOBEXWind!\StartUp";
+            string missing = AppFixture.Data + "ontbreekt/";
+            Microsoft.Win32.Registry.SetValue(StartUp, "Lokatie", missing);
+            try
+            {
+                var seen = UI.Answer(UI.Click("OK"));
+                using (FormMain form = new FormMain())
+                    form.Show();
+                Assert.Equal("|Databaselocatie '" + missing + "' is niet te benaderen.", seen[0]);
+            }
+            finally
+            {
+                Microsoft.Win32.Registry.SetValue(StartUp, "Lokatie", AppFixture.Data);
+            }
+        }
+
+        [Fact]
         public void SearchListsOnlyMatchingTemplatesAfterAPauseAndAnEmptyBoxShowsZoekenAndAll()
         {
             using (FormMain form = UI.Start())
