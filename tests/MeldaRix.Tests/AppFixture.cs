@@ -28,15 +28,17 @@ namespace MeldaRix.Tests
         public AppFixture()
         {
             Directory.CreateDirectory(Data + "Special");
+            Directory.CreateDirectory(Data + "Templates/Word");
             Registry.SetValue(StartUp, "Lokatie", Data);
             Registry.SetValue(StartUp, "BestandsNaam", "praktijk.mdb");
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ToolsClass.Database).TypeHandle);
             string schema = File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(AppFixture).Assembly.Location), "practice.sql"));
             foreach (string statement in schema.Split(';').Select(s => string.Join("\n", s.Split('\n').Where(l => !l.StartsWith("--")))).Where(s => s.Trim() != ""))
                 Sql(statement);
-            Sql("INSERT INTO Patient VALUES (42, '111222333', 'Eva', 'E.', 'van', 'Dam', 'v', 'Laan', '3a', '5678 CD', 'Zwolle', '1985-03-07 00:00:00', 'eva@example.org', '038-111', '06-222')");
-            Sql("INSERT INTO Tandarts VALUES ('7', '01010101', '02020202', 'Praktijk Zuid', 'Drs.', 'P. de Boer', 'Markt 9', '9999 ZZ', 'Assen', '0592-1', 'NL01', 'NL02')");
-            Sql("INSERT INTO MedeW VALUES (3, '03030303', 'K. Smit')");
-            Sql("INSERT INTO MedeW VALUES (4, ' ', 'L. Mol')");
+            Sql("INSERT INTO Patient VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)", 42, "111222333", "Eva", "E.", "van", "Dam", "v", "Laan", "3a", "5678 CD", "Zwolle", "1985-03-07 00:00:00", "eva@example.org", "038-111", "06-222");
+            Sql("INSERT INTO Tandarts VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)", "7", "01010101", "02020202", "Praktijk Zuid", "Drs.", "P. de Boer", "Markt 9", "9999 ZZ", "Assen", "0592-1", "NL01", "NL02");
+            Sql("INSERT INTO MedeW VALUES (?, ?, ?)", 3, "03030303", "K. Smit");
+            Sql("INSERT INTO MedeW VALUES (?, ?, ?)", 4, " ", "L. Mol");
         }
 
         /// <summary>Runs one statement on the test database, with its values as parameters.</summary>
@@ -185,10 +187,10 @@ namespace MeldaRix.Tests
             return output.ToString();
         }
 
-        /// <summary>A template file in the folder of the kind being listed.</summary>
+        /// <summary>A Word template's file.</summary>
         public static string Template(string name)
         {
-            return AppFixture.Data + "Templates/" + Office.WordOrEmail + "/" + name + ".rtf";
+            return AppFixture.Data + "Templates/Word/" + name + ".rtf";
         }
     }
 }

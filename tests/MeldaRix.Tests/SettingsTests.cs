@@ -37,7 +37,7 @@ namespace MeldaRix.Tests
                 Assert.Equal("tweede", Database.LeesDBGegevens(5, name, "standaard"));
                 Assert.Equal("", Database.LeesDBGegevens(5, name + "x", "standaard"));
                 Database.MariaCon.Open();
-                Assert.Equal(1L, Convert.ToInt64(new MySqlCommand("SELECT COUNT(*) FROM settings WHERE name=@name AND mw=5 AND pc=''", Database.MariaCon) { Parameters = { new MySqlParameter("@name", name) } }.ExecuteScalar()));
+                Assert.Equal(1L, Convert.ToInt64(new MySqlCommand("SELECT COUNT(*) FROM settings WHERE name=@name AND mw=@mw", Database.MariaCon) { Parameters = { new MySqlParameter("@name", name), new MySqlParameter("@mw", 5) } }.ExecuteScalar()));
                 new MySqlCommand("DELETE FROM settings WHERE name=@name", Database.MariaCon) { Parameters = { new MySqlParameter("@name", name) } }.ExecuteNonQuery();
             }
             finally

@@ -7,35 +7,43 @@ namespace MeldaRix.Tests
     [Collection("App")]
     public class TemplateListTests
     {
-        [Fact]
-        public void StartReadsArgumentsInAnyCaseAndListsTheDefaultTemplatesOfItsKind()
+        /// <summary>Points the registry at another data folder while the action runs.</summary>
+        static void InDataFolder(string folder, System.Action action)
         {
-            using (FormMain form = UI.Start("patid=42", "WordOrEmail=Email"))
+            const string StartUp = @"HKEY_CURRENT_USER\SOFTWARE\VB and VBA Program Settings\ZENVOBEXWind!\StartUp";
+            Microsoft.Win32.Registry.SetValue(StartUp, "Lokatie", folder);
+            try { action(); }
+            finally { Microsoft.Win32.Registry.SetValue(StartUp, "Lokatie", AppFixture.Data); }
+        }
+
+        [Fact]
+        public void FirstStartReadsArgumentsInAnyCaseMakesTheFoldersAndListsTheDefaultTemplatesOfItsKind()
+        {
+            string first = AppFixture.Data + "eerste/";
+            Directory.CreateDirectory(first);
+            InDataFolder(first, () =>
             {
-                Assert.Equal("42", FormMain.dparameters["PATID"]);
-                Assert.True(Directory.Exists(AppFixture.Data + "Templates/Word"));
-                Assert.True(File.Exists(AppFixture.Data + "Templates/Email/.Pat. Standaard.rtf"));
-                Assert.Contains(".Rel. Standaard", UI.Items(form));
-            }
+                using (FormMain form = UI.Start("patid=42", "WordOrEmail=Email"))
+                {
+                    Assert.Equal("42", FormMain.dparameters["PATID"]);
+                    Assert.Equal(2, Directory.GetFiles(first + "Templates/Word").Length);
+                    Assert.Equal(new[] { ".Pat. Standaard", ".Rel. Standaard" }, UI.Items(form));
+                    Assert.Contains("Geachte collega", File.ReadAllText(first + "Templates/Email/.Rel. Standaard.rtf"));
+                }
+            });
         }
 
         [Fact]
         public void AMissingDataFolderGivesItsMessage()
         {
-            const string StartUp = @"HKEY_CURRENT_USER\SOFTWARE\VB and VBA Program Settings\ZENVOBEXWind!\StartUp";
             string missing = AppFixture.Data + "ontbreekt/";
-            Microsoft.Win32.Registry.SetValue(StartUp, "Lokatie", missing);
-            try
+            InDataFolder(missing, () =>
             {
                 var seen = UI.Answer(UI.Click("OK"));
                 using (FormMain form = new FormMain())
                     form.Show();
                 Assert.Equal("|Databaselocatie '" + missing + "' is niet te benaderen.", seen[0]);
-            }
-            finally
-            {
-                Microsoft.Win32.Registry.SetValue(StartUp, "Lokatie", AppFixture.Data);
-            }
+            });
         }
 
         [Fact]
@@ -76,10 +84,9 @@ namespace MeldaRix.Tests
         [Fact]
         public void RenameKeepsTheExtensionAndRefusesAnExistingNameOrATemplateInUse()
         {
+            File.WriteAllText(UI.Template("Oud"), @"{\rtf1 Oud}");
             using (FormMain form = UI.Start())
             {
-                File.WriteAllText(UI.Template("Oud"), @"{\rtf1 Oud}");
-                UI.Call(form, "getTemplates");
                 UI.Select(form, "Oud");
                 var seen = UI.Answer(UI.Click("OK", ".Pat. Standaard"), UI.Click("OK"));
                 UI.Get<Button>(form, "btnEdit").PerformClick();
@@ -105,10 +112,9 @@ namespace MeldaRix.Tests
         [Fact]
         public void DeleteRemovesTheTemplateOnlyWhenAnsweredYes()
         {
+            File.WriteAllText(UI.Template("Weg"), @"{\rtf1 Weg}");
             using (FormMain form = UI.Start())
             {
-                File.WriteAllText(UI.Template("Weg"), @"{\rtf1 Weg}");
-                UI.Call(form, "getTemplates");
                 UI.Select(form, "Weg");
                 var seen = UI.Answer(UI.Click("No"));
                 UI.Get<Button>(form, "btnDel").PerformClick();
