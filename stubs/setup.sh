@@ -30,6 +30,7 @@ if [ ! -d "$MARIADB_DATA/mysql" ]; then
 fi
 if ! mariadb-admin --socket="$SOCK" -uroot -pYOUR_PASSWORD ping >/dev/null 2>&1 \
    && ! mariadb-admin --socket="$SOCK" -uroot ping >/dev/null 2>&1; then
+  service mariadb stop >/dev/null 2>&1 || true   # Debian's own server, if its install started one, holds the port
   setsid mariadbd --datadir="$MARIADB_DATA" --user=root --socket="$SOCK" --port=3306 --bind-address=127.0.0.1 \
     >/var/log/meldarix-mariadb.log 2>&1 < /dev/null &
   for _ in $(seq 60); do
