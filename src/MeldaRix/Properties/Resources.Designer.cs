@@ -9,8 +9,6 @@ namespace MeldaRix.Properties
     {
         private static global::System.Resources.ResourceManager resourceMan;
 
-        private static global::System.Globalization.CultureInfo resourceCulture;
-
         internal static global::System.Resources.ResourceManager ResourceManager
         {
             get
@@ -21,35 +19,29 @@ namespace MeldaRix.Properties
             }
         }
 
-        internal static global::System.Globalization.CultureInfo Culture
-        {
-            get { return resourceCulture; }
-            set { resourceCulture = value; }
-        }
-
         internal static System.Drawing.Bitmap _16add_icon
         {
-            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("_16add_icon", resourceCulture))); }
+            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("_16add_icon"))); }
         }
 
         internal static System.Drawing.Bitmap edit_icon
         {
-            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("edit_icon", resourceCulture))); }
+            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("edit_icon"))); }
         }
 
         internal static System.Drawing.Bitmap Editing_Rename_icon
         {
-            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("Editing_Rename_icon", resourceCulture))); }
+            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("Editing_Rename_icon"))); }
         }
 
         internal static System.Drawing.Bitmap copy_icon
         {
-            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("copy_icon", resourceCulture))); }
+            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("copy_icon"))); }
         }
 
         internal static System.Drawing.Bitmap Very_Basic_Close_icon
         {
-            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("Very_Basic_Close_icon", resourceCulture))); }
+            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("Very_Basic_Close_icon"))); }
         }
     }
 }
