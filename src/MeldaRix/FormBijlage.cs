@@ -38,9 +38,8 @@ namespace MeldaRix
             foreach (FileInfo t in files)
             
             {
-                // Skipping six characters drops a prefix like "00042-", which matches only a
-                // five-character id.
-                checkedListBox1.Items.Add(t.LastWriteTime.ToString("yyyy-MM-dd") + " " + t.Name.Substring(6, t.Name.Length-6));
+                // Skipping the id and its dash drops the prefix, e.g. "00042-" or "123456-".
+                checkedListBox1.Items.Add(t.LastWriteTime.ToString("yyyy-MM-dd") + " " + t.Name.Substring(patid.Length + 1));
             }
              
         }
