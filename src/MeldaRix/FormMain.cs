@@ -219,10 +219,10 @@ namespace MeldaRix
             sdVariabelen["pat.straat huisnr"].ReplaceWith = odr["straat"].ToString() + " " + odr["huisnr"].ToString();
                 sdVariabelen["pat.postcode"].ReplaceWith = odr["postkd"].ToString();
                 sdVariabelen["pat.plaats"].ReplaceWith = odr["plaats"].ToString();
-                // Reorders a date string that starts with year-month-day. For example, "1985-03-07
-                // 00:00:00" becomes "07-03-1985". The value needs at least 10 characters, or
-                // Substring throws.
-                sdVariabelen["pat.geb.datum"].ReplaceWith = odr["gebdat"].ToString().Substring(8, 2) + "-" + odr["gebdat"].ToString().Substring(5, 2) + "-" + odr["gebdat"].ToString().Substring(0, 4);
+                // Reorders the date, read as year-month-day, to day-month-year. For example,
+                // "1985-03-07 00:00:00" becomes "07-03-1985". An empty birth date stays empty.
+                string gebdat = odr["gebdat"] is DateTime ? ((DateTime)odr["gebdat"]).ToString("yyyy-MM-dd") : odr["gebdat"].ToString();
+                sdVariabelen["pat.geb.datum"].ReplaceWith = gebdat.Length < 10 ? "" : gebdat.Substring(8, 2) + "-" + gebdat.Substring(5, 2) + "-" + gebdat.Substring(0, 4);
                 sdVariabelen["pat.e-mail"].ReplaceWith = odr["Email"].ToString();
                 sdVariabelen["pat.tel1"].ReplaceWith = odr["telnr"].ToString();
                 sdVariabelen["pat.tel2"].ReplaceWith = odr["telnr2"].ToString();

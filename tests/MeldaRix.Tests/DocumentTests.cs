@@ -34,6 +34,9 @@ namespace MeldaRix.Tests
                 Assert.Equal("03030303", Value("ta.persoonlijke AGB"));
                 Assert.Equal(DateTime.Now.ToString("dd-MM-yyyy"), Value("div.Datum"));
             }
+            AppFixture.Sql("INSERT INTO Patient (Unieknr) VALUES (?)", 43);
+            using (FormMain form = UI.Start("PATID=43"))
+                Assert.Equal("", Value("pat.geb.datum"));
         }
 
         [Fact]
@@ -96,6 +99,20 @@ namespace MeldaRix.Tests
             Assert.DoesNotContain("Attachment:", mails[2]);
             Assert.Contains("Geachte mevrouw van Dam,", File.ReadAllText(AppFixture.Data + "Special/00042-.Pat. Standaard.rtf"));
             Assert.True(form.IsDisposed || !form.Visible);
+
+            // A six-digit patient id is its own prefix.
+            File.WriteAllText(AppFixture.Data + "Special/123456-Brief.rtf", @"{\rtf1 brief}");
+            form = UI.Start("PATID=123456", "WORDOREMAIL=Email");
+            UI.Answer(dialog =>
+            {
+                CheckedListBox documents = UI.Get<CheckedListBox>(dialog, "checkedListBox1");
+                listed = documents.Items.Cast<string>().ToArray();
+                documents.SetItemChecked(Array.FindIndex(listed, item => item.EndsWith("Brief.rtf")), true);
+                dialog.Close();
+            });
+            string shown = UI.Output(() => DoubleClick(form, ".Pat. Standaard"));
+            Assert.Contains(DateTime.Now.ToString("yyyy-MM-dd") + " Brief.rtf", listed);
+            Assert.Contains("Attachment: " + AppFixture.Data + "Special\\123456-Brief.rtf", shown);
         }
     }
 }
