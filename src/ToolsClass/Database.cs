@@ -105,6 +105,9 @@ namespace ToolsClass
         private static string MariaLeesDBGegevens(int TaID, string Naam, string Default = "", string pc = "")
         {
             string result = "";
+            // As with Access, closing first means that a call which failed earlier leaves no open
+            // connection behind.
+            MariaCon.Close();
             MariaCon.Open();
             string query = "SELECT value FROM `settings`  where name=@name AND mw=@mw AND pc=@pc";
 
@@ -147,6 +150,7 @@ namespace ToolsClass
         }
         private static Boolean MariaSchrijfDBGegevens(int TaID, string Naam, string waarde, string pc = "")
         {
+            MariaCon.Close();
             MariaCon.Open();
             string query = "";
             query = "SELECT value FROM `settings`  where name=@name AND mw=@mw AND pc=@pc";

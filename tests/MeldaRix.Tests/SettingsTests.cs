@@ -36,6 +36,15 @@ namespace MeldaRix.Tests
                 Database.SchrijfDBGegevens(5, name, "tweede");
                 Assert.Equal("tweede", Database.LeesDBGegevens(5, name, "standaard"));
                 Assert.Equal("", Database.LeesDBGegevens(5, name + "x", "standaard"));
+                // A read that fails, here on a missing table, leaves no connection open for the next.
+                using (MySqlConnection other = (MySqlConnection)Database.MariaCon.Clone())
+                {
+                    other.Open();
+                    new MySqlCommand("RENAME TABLE settings TO settings_weg", other).ExecuteNonQuery();
+                    Assert.ThrowsAny<MySqlException>(() => Database.LeesDBGegevens(5, name, "standaard"));
+                    new MySqlCommand("RENAME TABLE settings_weg TO settings", other).ExecuteNonQuery();
+                }
+                Assert.Equal("tweede", Database.LeesDBGegevens(5, name, "standaard"));
                 Database.MariaCon.Open();
                 Assert.Equal(1L, Convert.ToInt64(new MySqlCommand("SELECT COUNT(*) FROM settings WHERE name=@name AND mw=@mw", Database.MariaCon) { Parameters = { new MySqlParameter("@name", name), new MySqlParameter("@mw", 5) } }.ExecuteScalar()));
                 new MySqlCommand("DELETE FROM settings WHERE name=@name", Database.MariaCon) { Parameters = { new MySqlParameter("@name", name) } }.ExecuteNonQuery();
