@@ -23,6 +23,7 @@ namespace MeldaRix
             if (StartUp != null)
             {
                 mdb = StartUp.GetValue("Lokatie").ToString();
+                StartUp.Close();
             }
             else mdb = "Locatie niet gevonden";
             return mdb;
@@ -127,6 +128,7 @@ namespace MeldaRix
             DialogResult dialogResult = form.ShowDialog();
             // The typed text is handed back whichever button closed the dialog.
             value = textBox.Text;
+            form.Dispose();
             return dialogResult;
         }
 
@@ -157,6 +159,7 @@ namespace MeldaRix
             if (StartUp != null)
             {
                 mdb = StartUp.GetValue("BestandsNaam").ToString();
+                StartUp.Close();
             }
             else mdb = "Locatie niet gevonden";
             return mdb;

@@ -107,6 +107,7 @@ namespace MeldaRix
             {
                 MessageBox.Show("Databaselocatie '" + CommonTools.MDBLocatie() + "' is niet te benaderen.");
                 Application.Exit();
+                return;
             }
             
             if (!Directory.Exists(LocatieMdb + "Templates"))
