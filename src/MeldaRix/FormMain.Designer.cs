@@ -75,10 +75,10 @@ namespace MeldaRix
 			this.tbSearch.Name = "tbSearch";
 			this.tbSearch.Size = new System.Drawing.Size(316, 20);
 			this.tbSearch.TabIndex = 1;
-			this.tbSearch.Click += new System.EventHandler(this.tbearch_Click);
-			this.tbSearch.TextChanged += new System.EventHandler(this.tbearch_TextChanged);
+			this.tbSearch.Click += new System.EventHandler(this.tbSearch_Click);
+			this.tbSearch.TextChanged += new System.EventHandler(this.tbSearch_TextChanged);
 			this.tbSearch.KeyDown += new System.Windows.Forms.KeyEventHandler(this.tbSearch_KeyDown);
-			this.tbSearch.KeyUp += new System.Windows.Forms.KeyEventHandler(this.tbearch_KeyUp);
+			this.tbSearch.KeyUp += new System.Windows.Forms.KeyEventHandler(this.tbSearch_KeyUp);
 			// 
 			// label1
 			// 

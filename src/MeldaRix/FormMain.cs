@@ -337,14 +337,14 @@ namespace MeldaRix
         /// Each keystroke restarts the 400 ms timer, so the list is only filtered once typing
         /// pauses.
         /// </summary>
-        private void tbearch_TextChanged(object sender, EventArgs e)
+        private void tbSearch_TextChanged(object sender, EventArgs e)
         {
             timerSearch.Stop();
             timerSearch.Start();
 
         }
 
-        private void tbearch_Click(object sender, EventArgs e)
+        private void tbSearch_Click(object sender, EventArgs e)
         {
             if (tbSearch.Text == "Zoeken")
             {
@@ -355,7 +355,7 @@ namespace MeldaRix
         /// <summary>
         /// KeyUp puts the grey "Zoeken" placeholder back when the box becomes empty.
         /// </summary>
-        private void tbearch_KeyUp(object sender, KeyEventArgs e)
+        private void tbSearch_KeyUp(object sender, KeyEventArgs e)
         {
             if (tbSearch.Text == "")
             {
