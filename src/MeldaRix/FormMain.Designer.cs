@@ -66,8 +66,8 @@ namespace MeldaRix
 			this.lbTemplates.TabIndex = 0;
 			this.toolTip1.SetToolTip(this.lbTemplates, "Dubbelklik om een document te genereren uit template");
 			this.lbTemplates.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.lbTemplates_DrawItem);
-			this.lbTemplates.SelectedIndexChanged += new System.EventHandler(this.listBox1_SelectedIndexChanged);
-			this.lbTemplates.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.listBox1_MouseDoubleClick);
+			this.lbTemplates.SelectedIndexChanged += new System.EventHandler(this.lbTemplates_SelectedIndexChanged);
+			this.lbTemplates.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.lbTemplates_MouseDoubleClick);
 			// 
 			// tbSearch
 			// 

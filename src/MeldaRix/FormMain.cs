@@ -507,7 +507,7 @@ namespace MeldaRix
 
         }
 
-        private void listBox1_MouseDoubleClick(object sender, MouseEventArgs e)
+        private void lbTemplates_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             templateDubbelklik();
             
@@ -586,7 +586,7 @@ namespace MeldaRix
         /// The preview is delayed by the 1500 ms timer, so scrolling through the list does not load
         /// every file.
         /// </summary>
-        private void listBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void lbTemplates_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (lbTemplates.SelectedIndex != -1)
                 timerPreview.Start();
