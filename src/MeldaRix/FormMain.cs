@@ -618,10 +618,10 @@ namespace MeldaRix
 
             this.Cursor = Cursors.WaitCursor;
             Office.EditSjabloonDocument(directoryName + NameSjabloon + Ext);
-            frmSjabloonVar fsrmsjabloonvar = new frmSjabloonVar();
+            frmSjabloonVar formSjabloonVar = new frmSjabloonVar();
             this.Visible = false;
             this.Cursor = Cursors.Default;
-            fsrmsjabloonvar.ShowDialog();
+            formSjabloonVar.ShowDialog();
             timerPreview.Start();
             this.Visible = true;
 
