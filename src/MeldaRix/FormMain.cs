@@ -382,12 +382,11 @@ namespace MeldaRix
         {
 
             string naam = "";
-            string nul = naam;
             string ext = ".rtf";
             string LocatieMdb = CommonTools.MDBLocatie() + "Templates\\";
             // The name starts empty, so leaving it unchanged, leaving it empty or pressing Cancel
             // all abort.
-            if (CommonTools.InputBox("Nieuw template", "Naam :", ref naam) == DialogResult.Cancel | naam == nul | naam == "")
+            if (CommonTools.InputBox("Nieuw template", "Naam :", ref naam) == DialogResult.Cancel | naam == "")
                 return;
             if (File.Exists(LocatieMdb + Office.WordOrEmail + "\\" + naam + ext))
             {
@@ -408,19 +407,19 @@ namespace MeldaRix
             if (lbTemplates.SelectedIndex == -1)
                 return;
             string Name = lbTemplates.Text;
-            string nul = Name;
+            string oldName = Name;
             string Ext = Path.GetExtension(sdTempl[lbTemplates.Text].ToString());
             string directoryName = CommonTools.MDBLocatie() + "Templates\\" + Office.WordOrEmail + "\\";
             // A template that is open elsewhere cannot be renamed. The lock is checked before
             // asking for a new name.
-            if (CommonTools.IsFileLocked(directoryName + nul + Ext))
+            if (CommonTools.IsFileLocked(directoryName + oldName + Ext))
             {
                 MessageBox.Show("Template is in gebruik!", "Mislukt ", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             else
             {
-                if (CommonTools.InputBox("Hernoem template", "Naam :", ref Name) == DialogResult.Cancel | Name == nul | Name == "")
+                if (CommonTools.InputBox("Hernoem template", "Naam :", ref Name) == DialogResult.Cancel | Name == oldName | Name == "")
                     return;
                 if (File.Exists(directoryName + Name + Ext))
                 {
@@ -428,7 +427,7 @@ namespace MeldaRix
                     return;
                 }
                 // Renaming keeps the original extension, and only the base name changes.
-                File.Move(directoryName + nul + Ext, directoryName + Name + Ext);
+                File.Move(directoryName + oldName + Ext, directoryName + Name + Ext);
                 getTemplates();
             }
         }
@@ -450,10 +449,10 @@ namespace MeldaRix
             if (lbTemplates.SelectedIndex == -1)
                 return;
             string Name = lbTemplates.Text;
-            string nul = Name;
+            string oldName = Name;
             string Ext = Path.GetExtension(sdTempl[lbTemplates.Text].ToString());
             string directoryName = CommonTools.MDBLocatie() + "Templates\\" + Office.WordOrEmail + "\\";
-            if (CommonTools.IsFileLocked(directoryName + nul + Ext))
+            if (CommonTools.IsFileLocked(directoryName + oldName + Ext))
             {
                 MessageBox.Show("Template is in gebruik!", "Mislukt ", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -462,7 +461,7 @@ namespace MeldaRix
             {
                 // As with rename, an unchanged, empty or cancelled name aborts. The copy keeps the
                 // source's extension.
-                if (CommonTools.InputBox("Dupliceer template", "Naam :", ref Name) == DialogResult.Cancel | Name == nul | Name == "")
+                if (CommonTools.InputBox("Dupliceer template", "Naam :", ref Name) == DialogResult.Cancel | Name == oldName | Name == "")
                     return;
                 if (File.Exists(directoryName + Name + Ext))
                 {
@@ -470,7 +469,7 @@ namespace MeldaRix
                     return;
                 }
                 this.Cursor = Cursors.WaitCursor;
-                File.Copy(directoryName + nul + Ext, directoryName + Name + Ext);
+                File.Copy(directoryName + oldName + Ext, directoryName + Name + Ext);
                 getTemplates();
                 EditSjabloon(Name);
             }
@@ -483,11 +482,10 @@ namespace MeldaRix
             if (lbTemplates.SelectedIndex == -1)
                 return;
             string Name = lbTemplates.Text;
-            string nul = Name;
             string Ext = Path.GetExtension(sdTempl[lbTemplates.Text].ToString());
             string directoryName = CommonTools.MDBLocatie() + "Templates\\" + Office.WordOrEmail + "\\";
 
-            if (CommonTools.IsFileLocked(directoryName + nul + Ext))
+            if (CommonTools.IsFileLocked(directoryName + Name + Ext))
             {
                 MessageBox.Show("Template is in gebruik!", "Mislukt ", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -497,7 +495,7 @@ namespace MeldaRix
                 DialogResult dialogResult = MessageBox.Show("Template " + Name + " verwijderen?", "Waarschuwing", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (dialogResult == DialogResult.Yes)
                 {
-                    File.Delete(directoryName + nul + Ext);
+                    File.Delete(directoryName + Name + Ext);
                     getTemplates();
                 }
 
@@ -527,7 +525,7 @@ namespace MeldaRix
             }
 
             string Name = lbTemplates.Text;
-            string nul = Name;
+            string documentName = Name;
             string Ext = Path.GetExtension(sdTempl[Name].ToString());
             string directoryName = CommonTools.MDBLocatie() + "Templates\\" + Office.WordOrEmail + "\\";
             
@@ -556,26 +554,26 @@ namespace MeldaRix
                 if (Office.WordOrEmail.ToLower() == "email")
                 {
                     this.Visible = false;
-                    Office.GenerateEmailFromSjabloon(directoryName + Name + Ext, CommonTools.MDBLocatie() + "Special\\" + pat + "-" + nul + Ext, true);
+                    Office.GenerateEmailFromSjabloon(directoryName + Name + Ext, CommonTools.MDBLocatie() + "Special\\" + pat + "-" + documentName + Ext, true);
                 }
                 else
                 {
                     // The user may rename the output document. Cancel aborts, but an empty name is
                     // accepted.
-                    if (CommonTools.InputBox("Nieuw document uit template", "Naam :", ref nul) == DialogResult.Cancel)
+                    if (CommonTools.InputBox("Nieuw document uit template", "Naam :", ref documentName) == DialogResult.Cancel)
                         return;
                     // A numeric suffix avoids overwriting, and numbering starts at 2:
                     // "00042-Brief.rtf", then "00042-Brief2.rtf", then "00042-Brief3.rtf".
                     int ii = 1;
                     string nr = "";
-                    while (File.Exists(CommonTools.MDBLocatie() + "Special\\" + pat + "-" + nul + nr + Ext))
+                    while (File.Exists(CommonTools.MDBLocatie() + "Special\\" + pat + "-" + documentName + nr + Ext))
                     {
                          ii++;
                          nr = ii.ToString();
                     }
 
 
-                    Office.GenerateWordFromSjabloon(directoryName + Name + Ext, CommonTools.MDBLocatie() + "Special\\" + pat + "-" + nul + nr + Ext, true);
+                    Office.GenerateWordFromSjabloon(directoryName + Name + Ext, CommonTools.MDBLocatie() + "Special\\" + pat + "-" + documentName + nr + Ext, true);
                 }
                 
 
