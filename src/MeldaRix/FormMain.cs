@@ -383,18 +383,18 @@ namespace MeldaRix
 
             string naam = "";
             string ext = ".rtf";
-            string LocatieMdb = CommonTools.MDBLocatie() + "Templates\\";
+            string LocatieTemplates = CommonTools.MDBLocatie() + "Templates\\";
             // The name starts empty, so leaving it unchanged, leaving it empty or pressing Cancel
             // all abort.
             if (CommonTools.InputBox("Nieuw template", "Naam :", ref naam) == DialogResult.Cancel | naam == "")
                 return;
-            if (File.Exists(LocatieMdb + Office.WordOrEmail + "\\" + naam + ext))
+            if (File.Exists(LocatieTemplates + Office.WordOrEmail + "\\" + naam + ext))
             {
                 MessageBox.Show("Template bestaat al!", "Mislukt ", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             Cursor.Current = Cursors.WaitCursor;
-            Office.CreateDocument(LocatieMdb + Office.WordOrEmail + "\\" + naam + ext);
+            Office.CreateDocument(LocatieTemplates + Office.WordOrEmail + "\\" + naam + ext);
             // The list is reloaded before EditSjabloon, because EditSjabloon looks the new name up
             // in sdTempl.
             getTemplates();
