@@ -258,7 +258,7 @@ namespace MeldaRix
             if (behid > 10)
             {
                 int mw = behid - 10;
-                ToolsClass.Database.Accesscmd.CommandText = "SELECT * FROM MedeW where VolgNr=" + mw.ToString() ?? "";
+                ToolsClass.Database.Accesscmd.CommandText = "SELECT * FROM MedeW where VolgNr=" + mw.ToString();
                 ToolsClass.Database.Accesscmd.Connection = ToolsClass.Database.AccessCon;
                 odr = ToolsClass.Database.Accesscmd.ExecuteReader();
                 if (odr.HasRows)
@@ -408,7 +408,7 @@ namespace MeldaRix
                 return;
             string Name = lbTemplates.Text;
             string oldName = Name;
-            string Ext = Path.GetExtension(sdTempl[lbTemplates.Text].ToString());
+            string Ext = Path.GetExtension(sdTempl[lbTemplates.Text]);
             string directoryName = CommonTools.MDBLocatie() + "Templates\\" + Office.WordOrEmail + "\\";
             // A template that is open elsewhere cannot be renamed. The lock is checked before
             // asking for a new name.
@@ -437,7 +437,7 @@ namespace MeldaRix
             if (lbTemplates.SelectedIndex == -1)
                 return;
             string Name = lbTemplates.Text;
-            string Ext = Path.GetExtension(sdTempl[lbTemplates.Text].ToString());
+            string Ext = Path.GetExtension(sdTempl[lbTemplates.Text]);
             string directoryName = CommonTools.MDBLocatie() + "Templates\\" + Office.WordOrEmail + "\\";
             if (CommonTools.IsFileLocked(directoryName + Name + Ext))
                 MessageBox.Show("Template is in gebruik!", "Mislukt ", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -450,7 +450,7 @@ namespace MeldaRix
                 return;
             string Name = lbTemplates.Text;
             string oldName = Name;
-            string Ext = Path.GetExtension(sdTempl[lbTemplates.Text].ToString());
+            string Ext = Path.GetExtension(sdTempl[lbTemplates.Text]);
             string directoryName = CommonTools.MDBLocatie() + "Templates\\" + Office.WordOrEmail + "\\";
             if (CommonTools.IsFileLocked(directoryName + oldName + Ext))
             {
@@ -482,7 +482,7 @@ namespace MeldaRix
             if (lbTemplates.SelectedIndex == -1)
                 return;
             string Name = lbTemplates.Text;
-            string Ext = Path.GetExtension(sdTempl[lbTemplates.Text].ToString());
+            string Ext = Path.GetExtension(sdTempl[lbTemplates.Text]);
             string directoryName = CommonTools.MDBLocatie() + "Templates\\" + Office.WordOrEmail + "\\";
 
             if (CommonTools.IsFileLocked(directoryName + Name + Ext))
@@ -526,7 +526,7 @@ namespace MeldaRix
 
             string Name = lbTemplates.Text;
             string documentName = Name;
-            string Ext = Path.GetExtension(sdTempl[Name].ToString());
+            string Ext = Path.GetExtension(sdTempl[Name]);
             string directoryName = CommonTools.MDBLocatie() + "Templates\\" + Office.WordOrEmail + "\\";
             
             if (CommonTools.IsFileLocked(directoryName + Name + Ext))
@@ -596,7 +596,7 @@ namespace MeldaRix
             if (lbTemplates.SelectedIndex == -1)
                 return;
             string Name = lbTemplates.Text;
-            string Ext = Path.GetExtension(sdTempl[Name].ToString());
+            string Ext = Path.GetExtension(sdTempl[Name]);
             string directoryName = CommonTools.MDBLocatie() + "Templates\\" + Office.WordOrEmail + "\\";
             if (CommonTools.IsFileLocked(directoryName + Name + Ext))
                 MessageBox.Show("Template is in gebruik!", "Mislukt ", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -611,7 +611,7 @@ namespace MeldaRix
         /// </summary>
         private void EditSjabloon(string NameSjabloon)
         {
-            string Ext = Path.GetExtension(sdTempl[NameSjabloon].ToString());
+            string Ext = Path.GetExtension(sdTempl[NameSjabloon]);
             string directoryName = CommonTools.MDBLocatie() + "Templates\\" + Office.WordOrEmail + "\\";
 
             this.Cursor = Cursors.WaitCursor;
@@ -641,7 +641,7 @@ namespace MeldaRix
             if (lbTemplates.SelectedIndex == -1)
                 return;
             string Name = lbTemplates.Text;
-            string Ext = Path.GetExtension(sdTempl[Name].ToString());
+            string Ext = Path.GetExtension(sdTempl[Name]);
             string directoryName = CommonTools.MDBLocatie() + "Templates\\" + Office.WordOrEmail + "\\";
 
             if (CommonTools.IsFileLocked(directoryName + Name + Ext))
