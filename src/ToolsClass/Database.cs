@@ -152,8 +152,7 @@ namespace ToolsClass
         {
             MariaCon.Close();
             MariaCon.Open();
-            string query = "";
-            query = "SELECT value FROM `settings`  where name=@name AND mw=@mw AND pc=@pc";
+            string query = "SELECT value FROM `settings`  where name=@name AND mw=@mw AND pc=@pc";
 
 
             MySqlCommand cmd = new MySqlCommand(query, MariaCon);
@@ -180,7 +179,6 @@ namespace ToolsClass
             cmd.Parameters.AddWithValue("@mw", TaID);
             cmd.Parameters.AddWithValue("@pc", pc ?? "");
             cmd.ExecuteNonQuery();
-            MariaCon.Close();
             MariaCon.Close();
             return true;
         }
