@@ -47,10 +47,9 @@ namespace MeldaRix
         private void checkedListBox1_ItemCheck(object sender, ItemCheckEventArgs e)
         {
 
-            string filename = "";
             // The date and its trailing space take 11 characters. The rest is the file name
             // without the prefix.
-            filename = checkedListBox1.Items[e.Index].ToString().Substring(11);
+            string filename = checkedListBox1.Items[e.Index].ToString().Substring(11);
             Boolean Remove = (e.NewValue == CheckState.Checked ? false : true);
             Office.AddBijlage(CommonTools.MDBLocatie() + "Special\\" + patid + "-" + filename, Remove);
         }
