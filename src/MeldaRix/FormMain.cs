@@ -222,7 +222,7 @@ namespace MeldaRix
                 sdVariabelen["pat.plaats"].ReplaceWith = odr["plaats"].ToString();
                 // Reorders the date, read as year-month-day, to day-month-year. For example,
                 // "1985-03-07 00:00:00" becomes "07-03-1985". An empty birth date stays empty.
-                string gebdat = odr["gebdat"] is DateTime ? ((DateTime)odr["gebdat"]).ToString("yyyy-MM-dd") : odr["gebdat"].ToString();
+                string gebdat = odr["gebdat"] is DateTime date ? date.ToString("yyyy-MM-dd") : odr["gebdat"].ToString();
                 sdVariabelen["pat.geb.datum"].ReplaceWith = gebdat.Length < 10 ? "" : gebdat.Substring(8, 2) + "-" + gebdat.Substring(5, 2) + "-" + gebdat.Substring(0, 4);
                 sdVariabelen["pat.e-mail"].ReplaceWith = odr["Email"].ToString();
                 sdVariabelen["pat.tel1"].ReplaceWith = odr["telnr"].ToString();
